@@ -25,6 +25,13 @@ namespace MyTools
     {
      unsafe  tesseract.TessBaseAPI* TessAPI;
       
+    public TessNet(string dataPath, string language)
+    {
+        // A null dataPath means libtesseract's own data. A call after a failed Init kills the process.
+        TessAPI = tesseract.TessBaseAPI.TessBaseAPICreate();
+        if (tesseract.TessBaseAPI.TessBaseAPIInit3(ref *TessAPI, dataPath, language) != 0)
+            throw new ArgumentException("No data for language " + language, "language");
+    }
     public  bool SetVariable(string variable, string value)
     {
         // The native call takes char pointers, so both strings are copied to unmanaged ANSI memory
@@ -81,6 +88,10 @@ namespace MyTools
             TessAPI->SetPageSegMode(tesseract.PageSegMode.PSM_AUTO);
             break;
         }
+    }
+    public bool ProcessPages(string filename)
+    {
+        return TessAPI->ProcessPages(filename);
     }
     public int MeanTextConf()
     {
