@@ -95,9 +95,7 @@ namespace MyTools
     }
     public int MeanTextConf()
     {
-        int     i = TessAPI->MeanTextConf();
-
-        return i;
+        return TessAPI->MeanTextConf();
     }
 }
 }; // namespace MyTools
